@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Coin pickup: any 2D trigger contact counts, with no check on what entered.
+/// </summary>
+public class CoinTrigger : MonoBehaviour
+{
+    public LogicScript logic;
+    public AudioSource audioSrc;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        logic = GameObject.FindGameObjectWithTag("Logic").GetComponent<LogicScript>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void OnTriggerEnter2D(Collider2D collision) {
+        logic.addCoin();
+        // The sound is played on this object just before it is destroyed.
+        audioSrc.Play();
+        Destroy(gameObject);
+    }
+}

@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Reads the HawkWingActivate and FatBoyActivate keys, which differ from the keys its methods
-/// write.
+/// Reads the HawkWingActive and FatBoyActive keys that its methods write.
 /// </summary>
 public class InvtryItems : MonoBehaviour
 {
@@ -15,21 +14,21 @@ public class InvtryItems : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame, so the saved state overrides button clicks on this object each frame.
-        if (PlayerPrefs.GetInt("HawkWingActivate", 0) == 1)
+        // Runs every frame, so the buttons follow the saved state.
+        if (PlayerPrefs.GetInt("HawkWingActive", 0) == 1)
         {
             HawkWingActivate();
         }
-        else if (PlayerPrefs.GetInt("HawkWingActivate", 0) == 0)
+        else if (PlayerPrefs.GetInt("HawkWingActive", 0) == 0)
         {
             HawkWingDAct();
         }
         // Both items drive the same two buttons, so the FatBoy check decides what they show.
-        if (PlayerPrefs.GetInt("FatBoyActivate", 0) == 1)
+        if (PlayerPrefs.GetInt("FatBoyActive", 0) == 1)
         {
             FatBoyActivate();
         }
-        else if (PlayerPrefs.GetInt("FatBoyActivate", 0) == 0)
+        else if (PlayerPrefs.GetInt("FatBoyActive", 0) == 0)
         {
             FatBoyDAct();
         }
@@ -46,8 +45,7 @@ public class InvtryItems : MonoBehaviour
 
     public void HawkWingDAct()
     {
-        // This key differs from HawkWingActive, so the active flag is left unchanged here.
-        PlayerPrefs.SetInt("HakwWingActive", 0);
+        PlayerPrefs.SetInt("HawkWingActive", 0);
         PlayerPrefs.SetInt("FlapStrength", 15);
         ActivateButton.gameObject.SetActive(true);
         DeactivateBtn.gameObject.SetActive(false);

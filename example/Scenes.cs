@@ -179,6 +179,7 @@ public static class Scenes
         {
             var trigger = Box(Obj("Coin", pipe), 1, 5, true).gameObject.AddComponent<CoinTrigger>();
             trigger.audioSrc = trigger.gameObject.AddComponent<AudioSource>();
+            trigger.audioSrc.clip = new AudioClip { name = "Coin", length = 0.5f };
         }
         return Engine.Prefab(pipe);
     }

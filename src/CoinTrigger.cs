@@ -22,8 +22,8 @@ public class CoinTrigger : MonoBehaviour
 
     public void OnTriggerEnter2D(Collider2D collision) {
         logic.addCoin();
-        // The sound is played on this object just before it is destroyed.
-        audioSrc.Play();
+        // Played on an object of its own, so that destroying this one does not cut it off.
+        AudioSource.PlayClipAtPoint(audioSrc.clip, transform.position);
         Destroy(gameObject);
     }
 }

@@ -88,9 +88,13 @@ public class RoundTests : GameTest
         Play(("TotalCoin", 10));
         Fly(6);
         var coin = Engine.Find("Coin");
-        Fly(3.5f);
-        Assert.Equal(1, coin.GetComponent<AudioSource>().plays);
-        Assert.DoesNotContain(coin, Engine.Objects());
+        while (Engine.Objects().Contains(coin))
+        {
+            Fly(0.01f);
+        }
+        // The sound outlives the coin.
+        Assert.Equal(1, Get<AudioSource>("One shot audio").plays);
+        Fly(1);
         Assert.Equal("1", Get<Text>("Coins").text);
         Assert.Equal(11, Saved("TotalCoin"));
     }

@@ -11,7 +11,7 @@ namespace UnityEngine
     public static class Engine
     {
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        internal static readonly List<GameObject> doomed = new List<GameObject>();
+        internal static List<(GameObject o, float t)> doomed = new List<(GameObject, float)>();
         static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
         // The running scene's objects, parents before their children, inactive ones too.
@@ -58,11 +58,11 @@ namespace UnityEngine
                 Call(script, "Update");
             }
             Physics();
-            foreach (var o in doomed)
+            foreach (var (o, t) in doomed.Where(d => d.t <= 0))
             {
                 o.transform.Detach();
             }
-            doomed.Clear();
+            doomed = doomed.Where(d => d.t > 0).Select(d => (d.o, d.t - Time.deltaTime)).ToList();
             Input.down.Clear();
             string next = SceneManager.pending;
             SceneManager.pending = null;

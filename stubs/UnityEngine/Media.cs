@@ -29,13 +29,29 @@ namespace UnityEngine
         }
     }
 
+    public class AudioClip : Object
+    {
+        public float length;
+    }
+
     public class AudioSource : Component
     {
         public int plays;
+        public AudioClip clip;
 
         public void Play()
         {
             plays++;
+        }
+
+        // Plays on a new object, which goes when the clip ends.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var source = new GameObject("One shot audio").AddComponent<AudioSource>();
+            source.transform.position = position;
+            source.clip = clip;
+            source.Play();
+            Destroy(source.gameObject, clip.length);
         }
     }
 }

@@ -53,10 +53,10 @@ namespace UnityEngine
             return copy;
         }
 
-        // Removed with its children at the end of the frame.
-        public static void Destroy(GameObject obj)
+        // Removed with its children at the end of the frame, or of the first one t seconds on.
+        public static void Destroy(GameObject obj, float t = 0)
         {
-            Engine.doomed.Add(obj);
+            Engine.doomed.Add((obj, t));
         }
     }
 

@@ -88,10 +88,11 @@ public class RoundTests : GameTest
         Play(("TotalCoin", 10));
         Fly(6);
         var coin = Engine.Find("Coin");
-        while (Engine.Objects().Contains(coin))
+        for (int frame = 0; frame < 210 && Engine.Objects().Contains(coin); frame++)
         {
             Fly(0.01f);
         }
+        Assert.DoesNotContain(coin, Engine.Objects());
         // The sound outlives the coin.
         Assert.Equal(1, Get<AudioSource>("One shot audio").plays);
         Fly(1);

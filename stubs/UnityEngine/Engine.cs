@@ -58,9 +58,9 @@ namespace UnityEngine
                 Call(script, "Update");
             }
             Physics();
-            foreach (var (o, t) in doomed.Where(d => d.t <= 0))
+            foreach (var d in doomed.Where(d => d.t <= 0))
             {
-                o.transform.Detach();
+                d.o.transform.Detach();
             }
             doomed = doomed.Where(d => d.t > 0).Select(d => (d.o, d.t - Time.deltaTime)).ToList();
             Input.down.Clear();

@@ -15,7 +15,7 @@ public class PIPES : MonoBehaviour
         spawn = GameObject.FindGameObjectWithTag("PipeSpawner").GetComponent<PipeSpawner>();
         // Speed is copied once, so each pipe keeps the speed it had at spawn while later pipes
         // move faster.
-        moveSpeed = spawn.GetComponent<PipeSpawner>().PipeMoveSpeed;
+        moveSpeed = spawn.PipeMoveSpeed;
     }
 
     // Update is called once per frame

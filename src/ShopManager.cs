@@ -63,9 +63,7 @@ public class ShopManager : MonoBehaviour
         {
             
             // For example, 120 coins and a price of 50 leave 70.
-            int GetCoin = totalCoin - shopItemSO[BtnNum].price;
-
-            PlayerPrefs.SetInt("TotalCoin", GetCoin);
+            PlayerPrefs.SetInt("TotalCoin", totalCoin - shopItemSO[BtnNum].price);
 
             // The button is hidden only for this scene; the purchase is not saved here.
             purchaseButton[BtnNum].gameObject.SetActive(false);

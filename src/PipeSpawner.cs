@@ -83,9 +83,8 @@ public class PipeSpawner : MonoBehaviour
         // Pipes spawn at a random height within heightoffset of the spawner.
         float lowestpoint = transform.position.y - heightoffset;
         float highestpoint = transform.position.y + heightoffset; //LowestLimit & Highest Limit
-        float score = logic.playerScore % 5;
         // Scores of 0, 5, 10 and so on get the bonus pipe, including the first pipe of a round.
-        if(score != 0)
+        if(logic.playerScore % 5 != 0)
         {
         Instantiate(Pipe, new Vector3(transform.position.x, Random.Range(lowestpoint, highestpoint),0), transform.rotation);
 
